@@ -34,9 +34,11 @@ public class UIButtonPulse : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
 
     public void OnPointerClick(PointerEventData eventData)
     {
-        // The pulse is not stored in scaleCoroutine, so it is not stopped by hover changes and
-        // both coroutines can write localScale in the same frame.
-        StartCoroutine(Pulse());
+        // The pulse is stored in scaleCoroutine, so a hover change stops it and exit restores the scale.
+        if (scaleCoroutine != null)
+            StopCoroutine(scaleCoroutine);
+
+        scaleCoroutine = StartCoroutine(Pulse());
     }
 
     private void StartScaleAnimation(Vector3 target)
